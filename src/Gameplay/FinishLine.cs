@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Garsara.Gameplay {
+
+    public class FinishLine : MonoBehaviour {
+
+        /// <summary>
+        /// Loads the scene at build index 2 when an object tagged Player enters.
+        /// </summary>
+        private void OnTriggerEnter(Collider other) {
+            Debug.Log("Triggered");
+            if (other.tag == "Player") {
+                SceneManager.LoadScene(2);
+            }
+        }
+    }
+}

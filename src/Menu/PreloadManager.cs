@@ -1,0 +1,17 @@
+using System.Collections;
+using UnityEngine;
+using DoozyUI;
+using UnityEngine.SceneManagement;
+
+namespace Garsara.Menu {
+	public class PreloadManager : MonoBehaviour {
+		public float startDelay = 1.5f;
+
+		IEnumerator Start() {
+			yield return null;
+			Singleton<SceneLoader>.Instance.LoadLevelAdditiveAsync(3);
+			yield return new WaitForSeconds(startDelay);
+			Singleton<SceneLoader>.Instance.LoadSceneAsync(1);
+		}
+	}
+}

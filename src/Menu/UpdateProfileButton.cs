@@ -1,0 +1,35 @@
+using UnityEngine;
+using TMPro;
+using Garsara.Common;
+
+namespace Garsara.Menu
+{
+    public class UpdateProfileButton : MonoBehaviour
+    {
+        public TextMeshProUGUI inputField;
+        public TextMeshProUGUI placeholderField;
+
+        public void OnEnable()
+        {
+            this.SetTextField ();
+        }
+
+        protected void SetTextField()
+        {
+            // Current initials appear as the placeholder so the input starts empty.
+            this.placeholderField.text = GameData.instance.UserInitials;
+        }
+
+        public void UpdateProfile()
+        {
+            string input = this.inputField.text;
+
+            // An empty input keeps the existing initials rather than clearing them.
+            if (input == null || input == string.Empty)
+                return;
+
+            GameData.instance.SetInitials(this.inputField.text);
+            GameData.instance.Save ();
+        }
+    }
+}

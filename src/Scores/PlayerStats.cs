@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+namespace Garsara.Scores
+{
+    /// <summary>
+    /// Lifetime player statistics. They are saved through PlayerStatsJSON under the "PlayerStats"
+    /// key.
+    /// </summary>
+    public class PlayerStats
+    {
+        public float bestTotalWeight;
+        public float bestBass;
+        public float totalWinnings;
+        public int txStarted, txFinished, txCashout, txWon, txTop3;
+        public PlayerStats() { }
+        /// <summary>
+        /// Float values are written as two-decimal strings. LoadStats reads them back into the
+        /// float fields.
+        /// </summary>
+        public string ConvertToJSON() {
+            return JsonUtility.ToJson(new PlayerStatsJSON(this.bestTotalWeight, this.bestBass, this.totalWinnings, this.txStarted, this.txFinished, this.txCashout, this.txWon, this.txTop3));
+        }
+    }
+    [System.Serializable]
+    public class PlayerStatsJSON {
+        public string bestTotalWeight;
+        public string bestBass;
+        public string totalWinnings;
+        public int txStarted, txFinished, txCashout, txWon, txTop3;
+        public PlayerStatsJSON(float bestTotalWeight, float bestBass, float totalWinnings, int txStarted, int txFinished, int txCashout, int txWon, int txTop3) {
+            this.bestTotalWeight = bestTotalWeight.ToString("0.00");
+            this.bestBass = bestBass.ToString("0.00");
+            this.totalWinnings = totalWinnings.ToString("0.00");
+            this.txStarted = txStarted;
+            this.txFinished = txFinished;
+            this.txCashout = txCashout;
+            this.txWon = txWon;
+            this.txTop3 = txTop3;
+        }
+    }
+}

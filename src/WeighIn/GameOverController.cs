@@ -1,0 +1,68 @@
+using System.Collections;
+using Garsara.Audio;
+using Garsara.Common;
+using Garsara.Gameplay;
+using Garsara.Scores;
+using Garsara.Tutorial;
+using UnityEngine;
+
+namespace Garsara.WeighIn
+{
+	public class GameOverController : MenuController
+	{
+		public string gameOverMessage = "Level Complete";
+
+		private void Start()
+		{
+			base.StartCoroutine(this.ShowInstruction());
+		}
+
+		private IEnumerator ShowInstruction()
+		{
+			yield return null;
+			Instructions.instance.Key = 19;
+			Instructions.instance.Key = 9;
+			yield break;
+		}
+
+		public void LoadMenu()
+		{
+			AudioController.instance.PlaySound("MenuButton");
+			// Level 1 matches BaseScene.Menu.
+			base.LoadLevel(1);
+		}
+
+		public void RestartGame()
+		{
+			// The livewell is emptied before any fee is charged or the next scene loads.
+			ScoreData.instance.ClearLivewell();
+			TournamentData instance = TournamentData.instance;
+			// Sponsored entries cost nothing and show the rewarded ad instead of the plain one.
+			if (instance.isSponsored)
+			{
+				Ads.ShowRewarded();
+			}
+			else
+			{
+				if (instance.Mode == GameMode.Classic)
+				{
+					// A qualified classic angler goes on to the next round without paying again.
+					if (!ClassicData.instance.qualified)
+					{
+						ScoreData.instance.SubtractCash(instance.GetClassicEntryFee());
+						ScoreData.instance.Save();
+					}
+				}
+				else
+				{
+					ScoreData.instance.SubtractCash(instance.GetEntryFee(instance.Difficulty));
+					ScoreData.instance.Save();
+				}
+				Ads.Show();
+			}
+			AudioController.instance.PlaySound("BoatPass");
+			// Level 6 matches BaseScene.LevelLoader.
+			base.LoadLevel(6);
+		}
+	}
+}
