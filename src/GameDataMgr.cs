@@ -38,6 +38,7 @@ public class GameDataMgr : MonoBehaviour {
 
     // Use this for initializing game data
     public void LoadInfo() {
+        SetBasicInfo();
         SetUserSettings();
         // Tournament defaults wait one frame, after user settings have been applied.
         StartCoroutine(SetTournamentInfo());
@@ -67,7 +68,7 @@ public class GameDataMgr : MonoBehaviour {
 
     IEnumerator SetTournamentInfo() {
         yield return null;
-        tData.SetDefaults();
+        tData.SetDefaults(0f);
     }
 
     #endregion

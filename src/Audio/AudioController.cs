@@ -124,7 +124,7 @@ namespace Garsara.Audio {
             if (clip.type == SoundType.GameFX && SfxOn == false)
                 return;
 
-            if (clip.type == SoundType.Environment && EnvOn == false)
+            if (clip.type == SoundType.Environmental && EnvOn == false)
                 return;
 
             Debug.Log(string.Format("Playing audio clip: {0}", clip.name));

@@ -30,7 +30,7 @@ namespace Garsara.Common
     /// <summary>
     /// SumFPSCounter declares no Awake, so Unity runs this one and fills Field.
     /// </summary>
-    void Awake()
+    protected virtual void Awake()
     {
       // Backup is captured before CheckForField assigns Field; ClearText restores this value.
       Backup = (Default != null) ? Default : CurrentText;

@@ -19,6 +19,7 @@ namespace Garsara.Gameplay {
         public override void Enter() {
             base.Enter();
             owner.TriggerGameEvent("catch");
+            PostAnalytics();
             // The panel appears 0.6 seconds after entry, through a coroutine on this component.
             StartCoroutine(DelayedPanel());
         }

@@ -17,9 +17,9 @@ namespace Garsara.Gameplay {
             Debug.Log(string.Format("Successful hook set on {0} lb {1}", owner.CurrentFish.Weight, owner.CurrentFish.Species));
             AudioController.instance.PlaySound("Hookset");
 
-            // Saginaw and higher go into a tension fight. Lower difficulties land the fish
+            // Professional and higher go into a tension fight. Lower difficulties land the fish
             // directly after 0.4 seconds.
-            if (TournamentData.instance.Difficulty >= Difficulty.Saginaw) {
+            if (TournamentData.instance.Difficulty >= Difficulty.Professional) {
                 StartCoroutine(StartFight(0.2f));
             } else {
                 StartCoroutine(FishCaught(0.4f));

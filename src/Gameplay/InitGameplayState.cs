@@ -30,7 +30,7 @@ namespace Garsara.Gameplay {
             yield return null;
 
             switch (TournamentData.instance.Difficulty) {
-                case Difficulty.ToledoOh:
+                case Difficulty.Regional:
                     Instructions.instance.Key = 2;
                     break;
                 case Difficulty.State:
@@ -56,15 +56,15 @@ namespace Garsara.Gameplay {
         }
 
         /// <summary>
-        /// ToledoOh falls through to RockRiver, so both get 121 seconds plus the item bonus. Other
+        /// Regional falls through to State, so both get 121 seconds plus the item bonus. Other
         /// difficulties get 241. For example, BonusTime 30 gives 151 on those two.
         /// </summary>
         private void InitTime() {
             switch (TournamentData.instance.Difficulty) {
 
-                case Difficulty.ToledoOh:
+                case Difficulty.Regional:
 
-                case Difficulty.RockRiver:
+                case Difficulty.State:
                     TournamentData.instance.AddTime(121 + PlayerItemMgr.instance.BonusTime);
                     break;
 

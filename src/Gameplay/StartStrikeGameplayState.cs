@@ -15,12 +15,12 @@ namespace Garsara.Gameplay {
         }
 
         /// <summary>
-        /// One frame after the strike event, RockRiver and higher get the timed strike bar. Lower
+        /// One frame after the strike event, State and higher get the timed strike bar. Lower
         /// difficulties set the hook automatically.
         /// </summary>
         private System.Collections.IEnumerator CheckLevel() {
             yield return null;
-            if (TournamentData.instance.Difficulty >= Difficulty.RockRiver) {
+            if (TournamentData.instance.Difficulty >= Difficulty.State) {
                 owner.ChangeState<StrikeGameplayState>();
             } else {
                 owner.ChangeState<HooksetGameplayState>();

@@ -9,7 +9,7 @@ namespace Garsara.Gameplay {
 
             switch (e) {
                 // Missed and catch fall through to setHook, and all three hide the bar. It shows
-                // only on strike at RockRiver and above, matching where the strike state runs.
+                // only on strike at State and above, matching where the strike state runs.
                 case "missed":
 
                 case "catch":
@@ -18,7 +18,7 @@ namespace Garsara.Gameplay {
                     HideBar();
                     break;
                 case "strike":
-                    if (TournamentData.instance.Difficulty >= Difficulty.RockRiver) {
+                    if (TournamentData.instance.Difficulty >= Difficulty.State) {
                         ShowBar();
                     }
                     break;

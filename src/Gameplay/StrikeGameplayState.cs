@@ -13,7 +13,7 @@ namespace Garsara.Gameplay {
         private float strikePause = 0.1f;
 
         private void Update() {
-            if (isActive && Input.GetMouseButtonDown(0) && TournamentData.instance.Difficulty >= Difficulty.RockRiver) {
+            if (isActive && Input.GetMouseButtonDown(0) && TournamentData.instance.Difficulty >= Difficulty.State) {
                 SetHook();
             }
         }

@@ -18,8 +18,8 @@ namespace Garsara.Gameplay {
         }
 
         private void Update() {
-            // The display is not refreshed while the mode is Still.
-            if (data.Mode != GameMode.Still) {
+            // The display is not refreshed while the mode is Practice.
+            if (data.Mode != GameMode.Practice) {
                 FormatTime();
                 UpdateText(string.Empty + disp);
             }

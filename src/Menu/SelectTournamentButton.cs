@@ -20,6 +20,7 @@ namespace Garsara.Menu
             TournamentData td = TournamentData.instance;
             td.Difficulty = this.level;
             td.Mode = this.mode;
+            td.isSponsored = false;
 
             // Tournament mode only stores the choice here; its fee and scene load happen in
             // StartTournamentButton.

@@ -12,6 +12,7 @@ namespace Garsara.Menu
 
         protected override void Awake()
         {
+            base.Awake();
             // The stats object is read once; subclasses show values as they stood at load.
             this.stats = ScoreData.instance.Stats;
         }

@@ -13,6 +13,7 @@ namespace Garsara.WeighIn
 
 		protected override void Awake()
 		{
+			base.Awake();
 			this.owner = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameOverController>();
 		}
 

@@ -19,9 +19,9 @@ namespace Garsara.Player.Motor
 		{
 			this.image = GetComponent<Image> ();
 
-			// Easy difficulty disables manual motor control; this needs a Button on the same
+			// Regional difficulty disables manual motor control; this needs a Button on the same
 			// object.
-			if (TournamentData.instance.Difficulty == Difficulty.Easy)
+			if (TournamentData.instance.Difficulty == Difficulty.Regional)
 			{
 				this.GetComponent<Button> ().interactable = false;
 			}
