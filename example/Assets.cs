@@ -27,6 +27,7 @@ static class Assets {
     static EnvironmentController[] zones;
 
     public static void Build() {
+        Items.Clear();
         Blank = new Sprite();
         Host.BuildAssets(Prefabs);
         BuildItems();
