@@ -150,6 +150,7 @@ static class Assets {
         troll24.voltage = Voltage.TwentyFour;
         troll24.trollSpeed1 = 0.8f;
         troll24.trollSpeed2 = 1.6f;
+        troll12.trollSpeedRev = troll24.trollSpeedRev = -0.6f;   // reverse moves the boat backward
         var jon = Boat("Jon Boat", 0, OutboardClass.JonBoat, Voltage.Twelve, smallOutboard, troll12);
         Boat("Bass Boat", 3000, OutboardClass.Tournament, Voltage.TwentyFour, bigOutboard, troll24);
         Loadout = new PlayerItem[] { rod, reel, line, crank, jon, troll12, smallOutboard };

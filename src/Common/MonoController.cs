@@ -16,14 +16,18 @@ namespace Garsara.Common {
         }
 
         public void ChangeState<T>() where T : MonoState {
+            ChangeState(GetState<T>());
+        }
+
+        protected T GetState<T>() where T : MonoState {
             T state = GetComponent<T>();
             if (state == null) {
                 state = gameObject.AddComponent<T>();
             }
-            ChangeState(state);
+            return state;
         }
 
-        protected void ChangeState(MonoState state) {
+        void ChangeState(MonoState state) {
             nextState = state;
 
             // A change asked for during Exit or Enter is taken up by the loop below.

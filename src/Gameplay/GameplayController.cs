@@ -23,7 +23,7 @@ namespace Garsara.Gameplay {
         public Animator rodAnimator;
         public int snagCount;
 
-        private MonoState stateBeforePause;
+        private bool paused;
 
         public Fish CurrentFish { get; private set; }
 
@@ -95,8 +95,8 @@ namespace Garsara.Gameplay {
         }
 
         /// <summary>
-        /// Called by the HUD buttons with their names. Cast works only from trolling, and Resume
-        /// returns to the state that Pause left.
+        /// Called by the HUD buttons with their names. Cast works only from trolling. The pause lies
+        /// over the current state, which goes on where it stopped after Resume or Reset.
         /// </summary>
         public void GameplayListener(string buttonName) {
             switch (buttonName) {
@@ -106,17 +106,19 @@ namespace Garsara.Gameplay {
                     }
                     break;
                 case "Pause":
-                    if (!(CurrentState is PauseGameplayState)) {
-                        stateBeforePause = CurrentState;
-                        ChangeState<PauseGameplayState>();
+                    if (!paused) {
+                        paused = true;
+                        GetState<PauseGameplayState>().Enter();
                     }
                     break;
                 case "Resume":
-                    if (CurrentState is PauseGameplayState) {
-                        ChangeState(stateBeforePause);
+                    if (paused) {
+                        paused = false;
+                        GetState<PauseGameplayState>().Exit();
                     }
                     break;
                 case "Reset":
+                    GameplayListener("Resume");
                     ChangeState<ResetGameplayState>();
                     break;
             }
