@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Garsara.Tutorial;
@@ -137,7 +136,7 @@ namespace Garsara.Tests {
 
         [Fact]
         public void AnInvalidTipEventIsLoggedAndTipsGoOn() {
-            Fresh();
+            Play.Fresh();
             string log = "";
             Application.logMessageReceived += (message, trace, type) => log += type + ": " + message + "\n";
             var go = new GameObject("Instructions");
@@ -158,11 +157,6 @@ namespace Garsara.Tests {
             Assert.Contains("Error: Invalid Instruction event", log);
             Assert.DoesNotContain("Exception", log);
             Assert.Equal("Tip 0", field.text);
-        }
-
-        static void Fresh() {
-            Host.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory("garsara-").FullName;
         }
 
         // The texts `show NAME` printed, in order (null for "no object NAME").

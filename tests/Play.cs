@@ -32,5 +32,14 @@ namespace Garsara.Tests {
         }
 
         public string Saved(string file) => File.ReadAllText(Path.Combine(Data, file));
+
+        /// <summary>
+        /// For in-process tests: a reset engine saving into a fresh folder (Reset puts the path back,
+        /// so the folder is set after it).
+        /// </summary>
+        public static void Fresh() {
+            UnityEngine.Host.Reset();
+            UnityEngine.Application.persistentDataPath = Directory.CreateTempSubdirectory("garsara-").FullName;
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using Garsara.Audio;
 using Garsara.Common;
@@ -14,18 +13,12 @@ namespace Garsara.Tests {
     public class RuleTests {
         static readonly List<string> events = new List<string>();
 
-        // Host.Reset puts persistentDataPath back to its default, so the fresh folder is set after it.
-        static void Fresh() {
-            Host.Reset();
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "garsara-rules-" + Guid.NewGuid().ToString("N"));
-        }
-
         static void Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
 
         [Fact]
         public void LivewellKeepsFiveDroppingTheLightestHeld() {
-            Fresh();
+            Play.Fresh();
             new GameObject("GameController") { tag = "GameController" }.AddComponent<ScoresController>();
             var score = ScoreData.instance;
             score.ClearLivewell();
@@ -72,7 +65,7 @@ namespace Garsara.Tests {
 
         [Fact]
         public void PayoutsGoByPlaceAndEveryTiedBigFishIsPaid() {
-            Fresh();
+            Play.Fresh();
             var audio = new GameObject("Audio").AddComponent<AudioController>();
             typeof(AudioController).GetField("clips", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(audio, new SimpleAudioClip[0]);
             var mgr = new GameObject("ResultsDataMgr").AddComponent<ResultsDataMgr>();
@@ -153,7 +146,7 @@ namespace Garsara.Tests {
 
         [Fact]
         public void StateChangesFromEnterOrExitEndInTheStateAskedLast() {
-            Fresh();
+            Play.Fresh();
             events.Clear();
             var machine = new GameObject("Machine").AddComponent<Machine>();
             machine.ChangeState<Plain>();
@@ -176,7 +169,7 @@ namespace Garsara.Tests {
 
         [Fact]
         public void MonoSingletonKeepsTheFirstInstance() {
-            Fresh();
+            Play.Fresh();
             var first = new GameObject("First");
             var kept = first.AddComponent<Solo>();
             var second = new GameObject("Second");
