@@ -132,6 +132,7 @@ static class Assets {
         var line = Item<LinePlayerItem>("Mono Line", ItemType.Line, 0);
         var braid = Item<LinePlayerItem>("Braid Line", ItemType.Line, 120);
         line.lineColor = braid.lineColor = new Gradient();
+        braid.lineWidth = 0.01f;
         braid.lineStrength = 30;
         braid.strikeChanceModifier = 5;
         braid.hookSetModifier = 20;
@@ -150,7 +151,7 @@ static class Assets {
         troll24.voltage = Voltage.TwentyFour;
         troll24.trollSpeed1 = 0.8f;
         troll24.trollSpeed2 = 1.6f;
-        troll12.trollSpeedRev = troll24.trollSpeedRev = -0.6f;   // reverse moves the boat backward
+        troll12.trollSpeedRev = troll24.trollSpeedRev = -0.6f;   // reverse slows the boat: MoveRight's 2 a second less 0.6 leave 1.4 forward
         var jon = Boat("Jon Boat", 0, OutboardClass.JonBoat, Voltage.Twelve, smallOutboard, troll12);
         Boat("Bass Boat", 3000, OutboardClass.Tournament, Voltage.TwentyFour, bigOutboard, troll24);
         Loadout = new PlayerItem[] { rod, reel, line, crank, jon, troll12, smallOutboard };

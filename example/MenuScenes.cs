@@ -71,8 +71,10 @@ static class MenuScenes {
         var ad = Btn<WatchAd>(main, "WatchAd", w => w.ShowAd).gameObject.AddComponent<CheckPremium>();
         Listen(gc, "PremiumUpgrade", ad.CheckStatus);
         Btn<ShowTrophiesButton>(main, "Trophies", t => t.ShowTrophies).gameObject.AddComponent<GameServicesListener>();
-        Btn(main, "TotalWeightBoard", () => boards.ShowLeaderboardUI("TW_0")).gameObject.AddComponent<GameServicesListener>();
-        Btn(main, "BigFishBoard", () => boards.ShowLeaderboardUI("BF_0")).gameObject.AddComponent<GameServicesListener>();
+        foreach (Difficulty d in System.Enum.GetValues(typeof(Difficulty))) {
+            Btn(main, d + "TotalWeightBoard", () => boards.ShowLeaderboardUI("TW_" + (int)d)).gameObject.AddComponent<GameServicesListener>();
+            Btn(main, d + "BigFishBoard", () => boards.ShowLeaderboardUI("BF_" + (int)d)).gameObject.AddComponent<GameServicesListener>();
+        }
         Btn(main, "Quit", menu.Quit);
 
         var settings = Page("SettingsPanel", ui, main, "Settings");

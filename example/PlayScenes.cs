@@ -59,7 +59,7 @@ static class PlayScenes {
         Box(lure, new Vector3(0.5f, 0.5f, 0.5f), true);
         bend.lure = lure.transform;
         var line = Obj("Line", boat);
-        line.AddComponent<LineRenderer>();
+        line.AddComponent<LineRenderer>().enabled = false;
         var draw = line.AddComponent<DrawLine>();
         draw.startTarget = tip;
         draw.endTarget = lure;

@@ -125,12 +125,16 @@ static class Program {
     static T Find<T>(string name) where T : Component =>
         Host.Objects.Where(g => g.activeInHierarchy && g.name == name).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
-    // The object's text (or its children's), or the option a dropdown shows.
+    // The object's text (or its children's), the option a dropdown shows, a line's state, ends and width,
+    // or else the object's position.
     static string TextOf(GameObject go) {
         var dropdown = go.GetComponent<TMP_Dropdown>();
         if (dropdown != null) return dropdown.options.Count > 0 ? dropdown.options[dropdown.value].text : "";
+        var line = go.GetComponent<LineRenderer>();
+        if (line != null) return (line.enabled ? "drawn " : "hidden ") + line.GetPosition(0) + " to " + line.GetPosition(1) + " width " + line.startWidth;
         var tmp = go.GetComponentInChildren<TMP_Text>();
         var plain = go.GetComponentInChildren<Text>();
+        if (tmp == null && plain == null) return go.transform.position.ToString();
         string text = tmp != null ? tmp.text : plain != null ? plain.text : "";
         return text.Replace("\n", " | ");
     }

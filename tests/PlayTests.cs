@@ -98,6 +98,22 @@ namespace Garsara.Tests {
             Assert.Contains("FishCountText: 1", pro);
         }
 
+        // The line as shown must run from the rod tip to the lure, both shown after it, in the line item's width.
+        static void AssertLine(string output, string width) {
+            string[] lines = output.Replace("\r", "").Split('\n');
+            string shown(string name) => System.Array.Find(lines, l => l.StartsWith(name + ": ")).Substring(name.Length + 2);
+            Assert.Equal("drawn " + shown("RodTip") + " to " + shown("Lure") + " width " + width, shown("Line"));
+        }
+
+        [Fact]
+        public void TheLineRunsFromTheRodTipToTheLureInTheChosenLinesWidth() {
+            var play = new Play();
+            const string cast = "click Cast; wait 0.5; show Line; show RodTip; show Lure";
+            AssertLine(play.Run(Sponsored("Regional") + cast), "0.0075");
+            play.Run("wait 6; click Store; click Braid Line; click Buy; click Back; click Loadout; select LineDropdown Braid Line");
+            AssertLine(play.Run(Sponsored("Regional") + cast), "0.01");
+        }
+
         [Fact]
         public void HoldingTooLongSnapsTheLine() {
             // Seed 239: an 8.93 lb bass struck far out; reeled without a let-up, the tension passes the line strength (20) before the boat.

@@ -142,9 +142,9 @@ namespace Garsara.Tests {
         public void OptingInSignsInShowsTheBoardsAndAWeighInReportsScores() {
             var play = new Play();
             string output = play.Run("wait 6; click Trophies; click Settings; click Leaderboards; show Leaderboards; click Back; "
-                + "click Trophies; click TotalWeightBoard; "
+                + "click Trophies; click RegionalTotalWeightBoard; "
                 + ToStart + "StartTournament; wait 3; click Simulate; wait 3; click Menu; wait 6; "
-                + "click Trophies; click TotalWeightBoard; click BigFishBoard");
+                + "click Trophies; click RegionalTotalWeightBoard; click RegionalBigFishBoard");
             Assert.Contains("Trophies is not interactable", output);
             Assert.Contains("Toggle Leaderboards: True", output);
             Assert.Contains("Local user authentication finished.", output);
@@ -158,6 +158,12 @@ namespace Garsara.Tests {
                 + "BigFishRecord 0%, Only4 0%, Only3 0%, Weigh40 100%, Weigh50 100%, Weigh60 100%, Win25 4%, Win25Pro 0%, Win50 2%", output);
             Assert.Contains("Leaderboard UI: TW_0 best 7500", output);
             Assert.Contains("Leaderboard UI: BF_0 best 1500", output);
+
+            // A State weigh-in goes to the State boards, and their own buttons show them.
+            output = play.Run("wait 6; click Play; click Clear Lake; click North Cove; click State; click StartSponsored; wait 3; "
+                + "click Simulate; wait 3; click Menu; wait 6; click StateTotalWeightBoard; click StateBigFishBoard");
+            Assert.Contains("Leaderboard UI: TW_1 best 7500", output);
+            Assert.Contains("Leaderboard UI: BF_1 best 1500", output);
             Assert.Contains("\"Leaderboards\": 1", play.Saved("PlayerPrefs.json"));
 
             string again = play.Run("wait 6; click Trophies");

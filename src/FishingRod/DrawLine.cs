@@ -9,7 +9,7 @@ namespace Garsara.FishingRod
 	/// the rod tip and the line fishing position.
 	/// </summary>
     [RequireComponent(typeof(LineRenderer))]
-	public class DrawLine : MonoBehaviour
+	public class DrawLine : Gameplay.GameplayEventListener
 	{ 
         public  GameObject startTarget;
         public  GameObject endTarget; 
@@ -38,6 +38,13 @@ namespace Garsara.FishingRod
             // reference.
             bend = GameObject.FindGameObjectWithTag("Rod Controller").GetComponent<BendController>();
 
+        }
+
+        // The rod reset at the start of each outing readies the line.
+        protected override void OnEvent(string e)
+        {
+            if (e == "resetRod")
+                Ready = true;
         }
 
         void Update()
