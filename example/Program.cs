@@ -135,7 +135,7 @@ static class Program {
         var tmp = go.GetComponentInChildren<TMP_Text>();
         var plain = go.GetComponentInChildren<Text>();
         if (tmp == null && plain == null) return go.transform.position.ToString();
-        string text = tmp != null ? tmp.text : plain != null ? plain.text : "";
+        string text = tmp != null ? tmp.text : plain.text;
         return text.Replace("\n", " | ");
     }
 
