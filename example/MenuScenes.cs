@@ -87,7 +87,7 @@ static class MenuScenes {
 
         var profile = Page("ProfilePanel", ui, main, "Profile");
         var up = Btn<UpdateProfileButton>(profile, "UpdateProfile", u => u.UpdateProfile);
-        up.inputField = Tmp(profile, "ProfileInput", "");
+        up.inputField = Tmp(profile, "ProfileInput", "\u200B");   // an empty TMP input's text child holds a zero-width space
         up.placeholderField = Tmp(profile, "ProfilePlaceholder", "");
 
         var stats = Page("StatsPanel", ui, main, "Stats");

@@ -5,8 +5,8 @@ namespace Garsara {
     using Garsara.Common;
 
     /// <summary>
-    /// Shows one placement at a time; the placement id is kept in a field that the wait coroutine
-    /// reads.
+    /// Shows placements as they become ready; each wait coroutine keeps the placement id it was
+    /// started with.
     /// </summary>
     public class AdsManager : MonoSingleton<AdsManager> {
 
@@ -21,13 +21,11 @@ namespace Garsara {
         public void ShowAd(string id) {
             Debug.LogFormat("Showing ad wtih id: {0}", id);
 
-            // A second call before the first ad is ready overwrites this, so both waiting
-            // coroutines end up showing the newer placement.
             placementId = id;
-            StartCoroutine(WaitForAd());
+            StartCoroutine(WaitForAd(id));
         }
 
-        IEnumerator WaitForAd() {
+        IEnumerator WaitForAd(string placementId) {
             // Polls once per frame with no timeout, so a placement that never becomes ready keeps
             // this coroutine running.
             while (!Monetization.IsReady(placementId)) {

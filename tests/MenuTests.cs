@@ -152,9 +152,12 @@ namespace Garsara.Tests {
 
             tips.InstructionListener("Instruction_x");
             for (int i = 0; i < 3; i++) Host.Frame();
+            tips.InstructionListener("Instruction_5");   // no such tip
+            for (int i = 0; i < 3; i++) Host.Frame();
             tips.InstructionListener("Instruction_0");
             Host.Frame();
             Assert.Contains("Error: Invalid Instruction event", log);
+            Assert.Contains("Error: Instruction key out of range", log);
             Assert.DoesNotContain("Exception", log);
             Assert.Equal("Tip 0", field.text);
         }

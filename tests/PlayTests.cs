@@ -65,6 +65,10 @@ namespace Garsara.Tests {
             output = new Play().Run(Sponsored("State") + "list; click MotorSpeedTwo; wait 28; click Cast; wait 1.5", 1);
             Assert.Contains("button MotorSpeedTwo\n", output.Replace("\r", ""));
             Assert.Contains("Hit Snag", output);
+
+            // Speed three from a stop: speed two's 1.2 plus the 0.5 increment; the drift alone ends at x 125.47.
+            output = new Play().Run(Sponsored("State") + "click MotorSpeedThree; wait 10; show Boat");
+            Assert.Contains("Boat: (137.80, ", output);
         }
 
         [Fact]

@@ -64,6 +64,8 @@ namespace Garsara.Tests {
             Assert.Contains("ItemPrice: Buy: $200.00", output);
             Assert.Contains("Buy is not interactable", output);
             Assert.Contains("\"Cash\": 0.0", play.Saved("PlayerPrefs.json"));
+            // Restart with no cash: the cash has not changed, and the text still shows it.
+            Assert.Contains("CashText: $0", play.Run("wait 6; show CashText"));
             string items = play.Saved("shopitems.save");
             Assert.Contains(Defaults + ",\"bass-boat\",\"150-hp-outboard\",\"24v-trolling-motor\"]", items);
             Assert.DoesNotContain("speed-reel", items);

@@ -85,7 +85,7 @@ namespace Garsara.Tests {
             // Cash: 400 - 100 + 640 - 500 + 4800; the stats count both wins.
             string saved = play.Saved("PlayerPrefs.json");
             Assert.Contains("\"Cash\": 5240.0", saved);
-            Assert.Contains("{\\\"bestTotalWeight\\\":\\\"75.00\\\",\\\"bestBass\\\":\\\"15.00\\\",\\\"totalWinnings\\\":\\\"5440.00\\\","
+            Assert.Contains("{\\\"bestTotalWeight\\\":75.0,\\\"bestBass\\\":15.0,\\\"totalWinnings\\\":5440.0,"
                 + "\\\"txStarted\\\":0,\\\"txFinished\\\":2,\\\"txCashout\\\":2,\\\"txWon\\\":2,\\\"txTop3\\\":2}", saved);
         }
 
@@ -130,7 +130,7 @@ namespace Garsara.Tests {
             Assert.DoesNotContain("\"ClWk\"", saved);
             Assert.DoesNotContain("\"CR0\"", saved);
             Assert.Contains("\"Cash\": 45400.0", saved);
-            Assert.Contains("\\\"totalWinnings\\\":\\\"50000.00\\\"", saved);
+            Assert.Contains("\\\"totalWinnings\\\":50000.0", saved);
         }
     }
 }

@@ -22,6 +22,8 @@ namespace Garsara.Common
     [HideInInspector] public string Default;
 
     protected string GetText() {
+      if (Field is UnityEngine.UI.Text text) return text.text;
+      if (Field is TMPro.TMP_Text tmp) return tmp.text;
       return Field.ToString();
     }
 

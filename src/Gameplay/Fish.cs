@@ -40,9 +40,9 @@ namespace Garsara.Gameplay {
         private void Update() {
 
             if (Hooked) {
-                // Energy falls 0.05 per second while hooked. After 10 seconds, 1.0 becomes 0.5,
-                // halving the force.
-                energy -= 0.05f * Time.deltaTime;
+                // Energy falls 0.05 per second while hooked, down to 0. After 10 seconds, 1.0
+                // becomes 0.5, halving the force.
+                energy = Mathf.Max(energy - 0.05f * Time.deltaTime, 0f);
                 SetForce();
             }
         }

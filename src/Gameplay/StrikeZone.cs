@@ -17,6 +17,7 @@ namespace Garsara.Gameplay {
 				if (lure == null)
 					lure = other.GetComponent<Lure>();
 				isReady = true;
+				StopAllCoroutines();
 				StartCoroutine(CheckStrike());
 			}
 		}

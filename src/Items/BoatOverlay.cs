@@ -1,3 +1,4 @@
+using System.Collections;
 using Garsara.Common;
 using Garsara.Gameplay;
 using UnityEngine;
@@ -9,9 +10,11 @@ namespace Garsara.Items {
     public class BoatOverlay : MonoBehaviour {
 
         /// <summary>
-        /// The deck sprite is read once in Awake from the active boat.
+        /// The deck sprite is read once from the active boat, a frame after the start so that the
+        /// item manager's Start has set it.
         /// </summary>
-        private void Awake() {
+        private IEnumerator Start() {
+            yield return null;
             Image img = GetComponent<Image>();
             if (img != null) {
                 img.sprite = PlayerItemMgr.instance.activeBoat.boatDeckSprite;

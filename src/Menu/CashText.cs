@@ -41,8 +41,10 @@ namespace Garsara.Menu {
 			currentAmount = ScoreData.instance.PrevCash;
 			endAmount = ScoreData.instance.MyCash;
 
-			if (endAmount == currentAmount)
+			if (endAmount == currentAmount) {
+				field.SetText(endAmount.ToString("$#,##0"));
 				yield break;
+			}
 
 			DOTween.To(() => currentAmount, x => currentAmount = x, ScoreData.instance.MyCash, 3f);
 

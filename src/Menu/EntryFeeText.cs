@@ -17,7 +17,7 @@ namespace Garsara.Menu
             // the difficulty changes.
             float fee = td.GetEntryFee(td.Difficulty);
 
-            UpdateText("Pay " + fee.ToString("$#,###"));
+            UpdateText("Pay " + fee.ToString("$#,##0"));
         }
 
         public override void UpdateText(string text)

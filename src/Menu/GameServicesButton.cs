@@ -76,8 +76,8 @@ namespace Garsara.Menu
                 }
                 else
                 {
-                    // On failure Leaderboards stays true from the toggle, so the label still shows
-                    // the on state.
+                    // On failure the toggle is undone, so the label shows the off state.
+                    this.data.Leaderboards = false;
                     GlobalCommon.AlertBox("Error", "Leaderboards could not be enabled. Error: " + error);
 
                     this.ShowValue ();

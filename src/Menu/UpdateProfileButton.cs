@@ -22,13 +22,14 @@ namespace Garsara.Menu
 
         public void UpdateProfile()
         {
-            string input = this.inputField.text;
+            // The input's text child ends in a zero-width space, which is not part of the entry.
+            string input = this.inputField.text?.Replace("\u200B", "");
 
             // An empty input keeps the existing initials rather than clearing them.
             if (input == null || input == string.Empty)
                 return;
 
-            GameData.instance.SetInitials(this.inputField.text);
+            GameData.instance.SetInitials(input);
             GameData.instance.Save ();
         }
     }

@@ -32,12 +32,12 @@ namespace Garsara.Scores
             GameData.instance.Leaderboards = false;
         }
         /// <summary>
-        /// Opt-in path: the flag is set only after authentication succeeds, then progress is
-        /// loaded. A failure shows an alert and leaves the flag as it was.
+        /// Opt-in path: the flag is set once the user is signed in (at once if already), then progress
+        /// is loaded. A failure shows an alert and leaves the flag as it was.
         /// </summary>
         public void EnableLeaderboards() {
             // Authenticate local user.
-            if (NPBinding.GameServices.LocalUser.IsAuthenticated) { return; }
+            if (NPBinding.GameServices.LocalUser.IsAuthenticated) { GameData.instance.Leaderboards = true; return; }
             Debug.Log("Authenticating GameServices");
             NPBinding.GameServices.LocalUser.Authenticate((bool success, string error) =>
             {
@@ -87,14 +87,12 @@ namespace Garsara.Scores
             {
                 if (_status)
                 {
-                    // The cache is updated only after the service confirms. An existing entry is
-                    // looked up by Identifier, but a new one is added under globalId, so the two
-                    // ids must match or later lookups miss it.
+                    // The cache is updated only after the service confirms, keyed by Identifier.
                     if (progress.ContainsKey(achievement.Identifier)) {
                         progress[achievement.Identifier] = percentageCompleted;
                     }
                     else {
-                        progress.Add(globalId, percentageCompleted);
+                        progress.Add(achievement.Identifier, percentageCompleted);
                     }
                     Debug.Log(string.Format("Request to report progress of achievement with GID= {0} finished successfully.", globalId));
                     Debug.Log(string.Format("Percentage completed= {0}.", percentageCompleted.ToString()));
@@ -144,9 +142,8 @@ namespace Garsara.Scores
         }
 
         /// <summary>
-        /// Fills the progress cache. Dictionary.Add throws on a duplicate key, so calling this a
-        /// second time after entries exist would throw. isReady is set only when the array is
-        /// non-null.
+        /// Fills the progress cache, overwriting entries already there. isReady is set only when the
+        /// array is non-null.
         /// </summary>
         public static void LoadAchievements()
         {
@@ -160,7 +157,7 @@ namespace Garsara.Scores
                     foreach (Achievement achievement in _achievements) {
                         // The value is narrowed to float before it is stored as double, so a
                         // little precision can be lost.
-                        progress.Add(achievement.Identifier, (float) achievement.PercentageCompleted);
+                        progress[achievement.Identifier] = (float) achievement.PercentageCompleted;
                         Debug.Log(string.Format("Progress Loaded - id: {0}, complete: {1}", achievement.Identifier, achievement.PercentageCompleted));
                     }
                     isReady = true;
@@ -182,8 +179,7 @@ namespace Garsara.Scores
                 if (success)
                 {
                     Debug.Log("Local user details: " + NPBinding.GameServices.LocalUser);
-                    // Guards against loading twice, because LoadAchievements would throw on keys
-                    // that already exist.
+                    // Guards against loading twice.
                     if (!isReady) {
                         LoadAchievements ();
                     }

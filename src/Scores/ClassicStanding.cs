@@ -21,8 +21,8 @@ namespace Garsara.Scores {
             this.player = player;
         }
         /// <summary>
-        /// Weights are written as two-decimal strings. Load reads them back with
-        /// FromJson&lt;ClassicStanding&gt;, whose fields are floats.
+        /// Weights are written as numbers. Load reads them back with FromJson&lt;ClassicStanding&gt;,
+        /// whose fields are floats.
         /// </summary>
         public string ConvertToJSON() {
             return JsonUtility.ToJson(new ClassicStandingJSON(this.total, this.bigFish, this.name, this.count, this.player));
@@ -30,14 +30,14 @@ namespace Garsara.Scores {
     }
     [System.Serializable]
     public class ClassicStandingJSON {
-        public string total;
-        public string bigFish;
+        public float total;
+        public float bigFish;
         public string name;
 		public int count;
         public bool player;
         public ClassicStandingJSON(float totalWeight, float bestBass, string anglerName, int fishCaught, bool player) {
-            this.total = totalWeight.ToString("0.00");
-            this.bigFish = bestBass.ToString("0.00");
+            this.total = totalWeight;
+            this.bigFish = bestBass;
             this.name = anglerName;
 			this.count = fishCaught;
             this.player = player;

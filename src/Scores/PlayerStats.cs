@@ -15,8 +15,7 @@ namespace Garsara.Scores
         public int txStarted, txFinished, txCashout, txWon, txTop3;
         public PlayerStats() { }
         /// <summary>
-        /// Float values are written as two-decimal strings. LoadStats reads them back into the
-        /// float fields.
+        /// Float values are written as numbers, which LoadStats reads back into the float fields.
         /// </summary>
         public string ConvertToJSON() {
             return JsonUtility.ToJson(new PlayerStatsJSON(this.bestTotalWeight, this.bestBass, this.totalWinnings, this.txStarted, this.txFinished, this.txCashout, this.txWon, this.txTop3));
@@ -24,14 +23,14 @@ namespace Garsara.Scores
     }
     [System.Serializable]
     public class PlayerStatsJSON {
-        public string bestTotalWeight;
-        public string bestBass;
-        public string totalWinnings;
+        public float bestTotalWeight;
+        public float bestBass;
+        public float totalWinnings;
         public int txStarted, txFinished, txCashout, txWon, txTop3;
         public PlayerStatsJSON(float bestTotalWeight, float bestBass, float totalWinnings, int txStarted, int txFinished, int txCashout, int txWon, int txTop3) {
-            this.bestTotalWeight = bestTotalWeight.ToString("0.00");
-            this.bestBass = bestBass.ToString("0.00");
-            this.totalWinnings = totalWinnings.ToString("0.00");
+            this.bestTotalWeight = bestTotalWeight;
+            this.bestBass = bestBass;
+            this.totalWinnings = totalWinnings;
             this.txStarted = txStarted;
             this.txFinished = txFinished;
             this.txCashout = txCashout;

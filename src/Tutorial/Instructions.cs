@@ -50,8 +50,8 @@ namespace Garsara.Tutorial {
 			InitInstance();
 			if (popup == null)
 				Debug.LogWarning("Popup link missing on Instructions object");
-
-			popup.SetActive(true);
+			else
+				popup.SetActive(true);
 
 			if (resetTips)
 				PlayerPrefs.DeleteKey("InstructionKeys");

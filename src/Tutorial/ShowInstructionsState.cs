@@ -36,7 +36,7 @@ namespace Garsara.Tutorial {
 		public override void Exit() {
 			base.Exit();
 
-			if (controller.isNewKey[controller.Key]) {
+			if (controller.Key >= 0 && controller.Key < controller.isNewKey.Length && controller.isNewKey[controller.Key]) {
 				SetAndSave();
 			}
 

@@ -77,5 +77,6 @@ namespace UnityEngine {
         internal bool awoken, onEnabled, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
+        public void StopAllCoroutines() => Coroutine.StopAll(this);
     }
 }

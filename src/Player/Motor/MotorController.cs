@@ -89,9 +89,9 @@ namespace Garsara.Player.Motor
                     {
                         MonoSingleton<AudioController>.instance.SetMotor (true, true);
                     }
-                    // Speed Three leaves targetSpeed as it was, so the boat keeps its previous
-                    // target.
+                    // Speed Three goes one speedIncrement past speed two.
                     new_speed = Speed.Three;
+                    this.targetSpeed = MonoSingleton<PlayerItemMgr>.instance.TrollSpeed2 + this.speedIncrement;
                 break;
                 default:
                     return;
