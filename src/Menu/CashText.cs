@@ -42,7 +42,7 @@ namespace Garsara.Menu {
 			endAmount = ScoreData.instance.MyCash;
 
 			if (endAmount == currentAmount) {
-				field.SetText(endAmount.ToString("$#,##0"));
+				UpdateCashInstant();
 				yield break;
 			}
 
