@@ -6,12 +6,12 @@ namespace Garsara.Gameplay {
     public class FinishLine : MonoBehaviour {
 
         /// <summary>
-        /// Loads the scene at build index 2 when an object tagged Player enters.
+        /// Loads the GameOver scene when an object tagged Player enters.
         /// </summary>
         private void OnTriggerEnter(Collider other) {
             Debug.Log("Triggered");
             if (other.tag == "Player") {
-                SceneManager.LoadScene(2);
+                SceneManager.LoadScene((int)BaseScene.GameOver);
             }
         }
     }

@@ -44,7 +44,7 @@ namespace Garsara.LevelBuilder {
 			}
 
 			if (r) {
-				SceneManager.LoadSceneAsync(7, LoadSceneMode.Additive);
+				SceneManager.LoadSceneAsync((int)BaseScene.Player, LoadSceneMode.Additive);
 			}
 			else {
 				StartCoroutine(CheckReady());

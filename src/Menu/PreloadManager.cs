@@ -9,9 +9,9 @@ namespace Garsara.Menu {
 
 		IEnumerator Start() {
 			yield return null;
-			Singleton<SceneLoader>.Instance.LoadLevelAdditiveAsync(3);
+			Singleton<SceneLoader>.Instance.LoadLevelAdditiveAsync((int)BaseScene.Manager);
 			yield return new WaitForSeconds(startDelay);
-			Singleton<SceneLoader>.Instance.LoadSceneAsync(1);
+			Singleton<SceneLoader>.Instance.LoadSceneAsync((int)BaseScene.Menu);
 		}
 	}
 }

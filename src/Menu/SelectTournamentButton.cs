@@ -43,7 +43,7 @@ namespace Garsara.Menu
                 AudioController.instance.PlaySound("BoatPass");
                 // Scene index 6 is the play scene; reordering the build scene list will break
                 // this.
-                SceneManager.LoadSceneAsync(6);
+                SceneManager.LoadSceneAsync((int)BaseScene.LevelLoader);
             }
         }
     }

@@ -52,7 +52,7 @@ namespace Garsara.Menu
 
             AudioController.instance.PlaySound("BoatPass");
             // Same play scene index as SelectTournamentButton.
-            SceneManager.LoadSceneAsync(6);
+            SceneManager.LoadSceneAsync((int)BaseScene.LevelLoader);
         }
 
 		/// <summary>

@@ -28,8 +28,7 @@ namespace Garsara.WeighIn
 		public void LoadMenu()
 		{
 			AudioController.instance.PlaySound("MenuButton");
-			// Level 1 matches BaseScene.Menu.
-			base.LoadLevel(1);
+			base.LoadLevel((int)BaseScene.Menu);
 		}
 
 		public void RestartGame()
@@ -61,8 +60,7 @@ namespace Garsara.WeighIn
 				Ads.Show();
 			}
 			AudioController.instance.PlaySound("BoatPass");
-			// Level 6 matches BaseScene.LevelLoader.
-			base.LoadLevel(6);
+			base.LoadLevel((int)BaseScene.LevelLoader);
 		}
 	}
 }
