@@ -32,8 +32,7 @@ namespace Garsara {
                 yield return null;
             }
 
-            ShowAdPlacementContent ad = null;
-            ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
 
             if (ad != null) {
                 // Only the tournament-start placement is shown without a result callback; every

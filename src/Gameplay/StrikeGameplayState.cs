@@ -32,7 +32,7 @@ namespace Garsara.Gameplay {
 
         private void SetHook() {
             // A tap at bar 3 gives 60 percent, and a tap at bar 0 gives 0.
-            int percent = (int)(((float)barLevel * 20));
+            int percent = barLevel * 20;
 
             if (GlobalCommon.CalcSuccess(percent) == true) {
                 DialogText.instance.DisplayText("Fish on!", 0.75f);

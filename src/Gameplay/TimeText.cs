@@ -21,7 +21,7 @@ namespace Garsara.Gameplay {
             // The display is not refreshed while the mode is Practice.
             if (data.Mode != GameMode.Practice) {
                 FormatTime();
-                UpdateText(string.Empty + disp);
+                UpdateText(disp);
             }
         }
 

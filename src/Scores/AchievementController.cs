@@ -74,7 +74,7 @@ namespace Garsara.Scores
             if (steps_required != 1) {
                 float single_step_percentage = 100f/steps_required;
                 if (progress.ContainsKey(achievement.Identifier)) {
-                    percentageCompleted = (double) progress[achievement.Identifier] + (single_step_percentage * steps);
+                    percentageCompleted = progress[achievement.Identifier] + (single_step_percentage * steps);
                 }
                 else {
                     percentageCompleted = (double)single_step_percentage * steps;

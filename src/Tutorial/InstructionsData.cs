@@ -26,7 +26,7 @@ namespace Garsara.Tutorial {
 		public GameObject prefab;
 
 		public GameObject SpawnPrefab() {
-			return (Instantiate(prefab) as GameObject);
+			return Instantiate(prefab);
 		}
 	}
 }

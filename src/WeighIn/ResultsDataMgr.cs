@@ -257,7 +257,6 @@ namespace Garsara.WeighIn
 		private void NewNpcNames()
 		{
 			int fixedNamesUsed = 0;
-			fixedNamesUsed = 0;
 			string[] firsts = this.firstNames.Split(new char[]
 			{
 				','
