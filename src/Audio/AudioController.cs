@@ -98,16 +98,16 @@ namespace Garsara.Audio {
                     continue;
                 }
 
-                AdvancedAudioClip cd = advClips[i];
+                AdvancedAudioClip advClip = advClips[i];
 
                 // Configure Advanced audio clips and set their play state
-                src.volume = cd.volume;
-                src.pitch = cd.pitch;
-                src.clip = cd.clip;
-                src.loop = cd.loop;
-                src.playOnAwake = cd.playOnAwake;
+                src.volume = advClip.volume;
+                src.pitch = advClip.pitch;
+                src.clip = advClip.clip;
+                src.loop = advClip.loop;
+                src.playOnAwake = advClip.playOnAwake;
                 // A looping clip only starts if environment sound is on when loading.
-                if (cd.playOnAwake == true && EnvOn) src.Play();
+                if (advClip.playOnAwake == true && EnvOn) src.Play();
             }
         }
 

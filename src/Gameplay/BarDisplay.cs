@@ -33,11 +33,11 @@ namespace Garsara.Gameplay {
             GameplayController.gameplayEvent -= OnGameEvent;
         }
 
-        public virtual void OnBarChange(int e) {
+        public virtual void OnBarChange(int level) {
             if (isOn) {
                 // Negative levels use sprite 0. The array needs an entry for every level sent,
                 // which is 0 to 5 for the strike and tension bars.
-                img.sprite = bars[Mathf.Max(e, 0)];
+                img.sprite = bars[Mathf.Max(level, 0)];
             }
         }
 

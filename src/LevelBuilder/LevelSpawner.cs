@@ -36,14 +36,14 @@ namespace Garsara.LevelBuilder {
 		IEnumerator CheckReady() {
 			yield return null;
 
-			bool r = true;
+			bool allLoaded = true;
 			int len = envControllers.Length;
 			for (int i = 0; i < len; i++) {
 				if (!envControllers[i].loaded)
-					r = false;
+					allLoaded = false;
 			}
 
-			if (r) {
+			if (allLoaded) {
 				SceneManager.LoadSceneAsync((int)BaseScene.Player, LoadSceneMode.Additive);
 			}
 			else {

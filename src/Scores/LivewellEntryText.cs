@@ -28,14 +28,14 @@ namespace Garsara.Scores
         {
             // The livewell is not sorted, so index order is the order the fish were added, after
             // any removals.
-            List<float> sorted = ScoreData.instance.livewell;
-            if (sorted.Count <= position)
+            List<float> livewell = ScoreData.instance.livewell;
+            if (livewell.Count <= position)
             {
                 UpdateText("0.00");
             }
             else
             {
-                UpdateText(sorted[position].ToString("0.00"));
+                UpdateText(livewell[position].ToString("0.00"));
             }
         }
 

@@ -4,11 +4,11 @@ namespace Garsara.Tutorial {
 	public class InstructionsManager : MonoBehaviour {
 		public InstructionData data;
 
-		GameObject obj;
+		GameObject instructionsObject;
 
 		public void CallInstruction(string key) {
-			if (obj == null)
-				obj = data.SpawnPrefab();
+			if (instructionsObject == null)
+				instructionsObject = data.SpawnPrefab();
 		}
 	}
 }

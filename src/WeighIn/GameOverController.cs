@@ -35,26 +35,26 @@ namespace Garsara.WeighIn
 		{
 			// The livewell is emptied before any fee is charged or the next scene loads.
 			ScoreData.instance.ClearLivewell();
-			TournamentData instance = TournamentData.instance;
+			TournamentData tournamentData = TournamentData.instance;
 			// Sponsored entries cost nothing and show the rewarded ad instead of the plain one.
-			if (instance.isSponsored)
+			if (tournamentData.isSponsored)
 			{
 				Ads.ShowRewarded();
 			}
 			else
 			{
-				if (instance.Mode == GameMode.Classic)
+				if (tournamentData.Mode == GameMode.Classic)
 				{
 					// A qualified classic angler goes on to the next round without paying again.
 					if (!ClassicData.instance.qualified)
 					{
-						ScoreData.instance.SubtractCash(instance.GetClassicEntryFee());
+						ScoreData.instance.SubtractCash(tournamentData.GetClassicEntryFee());
 						ScoreData.instance.Save();
 					}
 				}
 				else
 				{
-					ScoreData.instance.SubtractCash(instance.GetEntryFee(instance.Difficulty));
+					ScoreData.instance.SubtractCash(tournamentData.GetEntryFee(tournamentData.Difficulty));
 					ScoreData.instance.Save();
 				}
 				Ads.Show();

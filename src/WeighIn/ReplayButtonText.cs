@@ -57,8 +57,8 @@ namespace Garsara.WeighIn
 				}
 				if (cannotAfford)
 				{
-					Button componentInParent = base.GetComponentInParent<Button>();
-					componentInParent.interactable = false;
+					Button replayButton = base.GetComponentInParent<Button>();
+					replayButton.interactable = false;
 				}
 			}
 			else if (mode == GameMode.Classic && !ClassicData.instance.qualified && ScoreData.instance.MyCash < 2500f)

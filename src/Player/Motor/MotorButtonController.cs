@@ -29,25 +29,24 @@ namespace Garsara.Player.Motor
 
         public void MotorButtonListener(string buttonName)
         {
-            // The local variable hides the field; the comparison below uses this.buttonSpeed.
-            Speed buttonSpeed;
+            Speed chosenSpeed;
 
             switch (buttonName)
             {
                 case "MotorStop":
-                    buttonSpeed = Speed.Off;
+                    chosenSpeed = Speed.Off;
                     break;
                 case "MotorReverse":
-                    buttonSpeed = Speed.Reverse;
+                    chosenSpeed = Speed.Reverse;
                     break;
                 case "MotorSpeedOne":
-                    buttonSpeed = Speed.One;
+                    chosenSpeed = Speed.One;
                     break;
                 case "MotorSpeedTwo":
-                    buttonSpeed = Speed.Two;
+                    chosenSpeed = Speed.Two;
                     break;
                 case "MotorSpeedThree":
-                    buttonSpeed = Speed.Three;
+                    chosenSpeed = Speed.Three;
                     break;
                 // Unknown names leave the colour unchanged.
                 default:
@@ -56,7 +55,7 @@ namespace Garsara.Player.Motor
 
             // Every motor button hears the same event and lights up only if it matches the speed
             // chosen, so exactly one shows as on.
-            bool isOn = (buttonSpeed == this.buttonSpeed);
+            bool isOn = (chosenSpeed == this.buttonSpeed);
 
             this.UpdateColor (isOn);
         }

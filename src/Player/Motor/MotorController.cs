@@ -45,7 +45,7 @@ namespace Garsara.Player.Motor
 		/// <param name="buttonName">new speed</param>
         public void MotorListener(string buttonName)
         {
-            Speed new_speed;
+            Speed newSpeed;
 
             switch (buttonName)
             {
@@ -53,7 +53,7 @@ namespace Garsara.Player.Motor
                     // The motor sound is switched off but the boat keeps coasting down at the
                     // acceleration rate.
                     MonoSingleton<AudioController>.instance.SetMotor (false, true);
-                    new_speed = Speed.Off;
+                    newSpeed = Speed.Off;
                     this.targetSpeed = 0;
                 break;
                 case "MotorReverse":
@@ -63,7 +63,7 @@ namespace Garsara.Player.Motor
                     {
                         MonoSingleton<AudioController>.instance.SetMotor (true, true);
                     }
-                    new_speed = Speed.Reverse;
+                    newSpeed = Speed.Reverse;
                     // The reverse speed is taken as given; a negative value in the item data moves
                     // the boat backward.
                     this.targetSpeed = MonoSingleton<PlayerItemMgr>.instance.TrollSpeedRev;
@@ -73,7 +73,7 @@ namespace Garsara.Player.Motor
                     {
                         MonoSingleton<AudioController>.instance.SetMotor (true, true);
                     }
-                    new_speed = Speed.One;
+                    newSpeed = Speed.One;
                     this.targetSpeed = MonoSingleton<PlayerItemMgr>.instance.TrollSpeed1;
                 break;
                 case "MotorSpeedTwo":
@@ -81,7 +81,7 @@ namespace Garsara.Player.Motor
                     {
                         MonoSingleton<AudioController>.instance.SetMotor (true, true);
                     }
-                    new_speed = Speed.Two;
+                    newSpeed = Speed.Two;
                     this.targetSpeed = MonoSingleton<PlayerItemMgr>.instance.TrollSpeed2;
                 break;
                 case "MotorSpeedThree":
@@ -90,7 +90,7 @@ namespace Garsara.Player.Motor
                         MonoSingleton<AudioController>.instance.SetMotor (true, true);
                     }
                     // Speed Three goes one speedIncrement past speed two.
-                    new_speed = Speed.Three;
+                    newSpeed = Speed.Three;
                     this.targetSpeed = MonoSingleton<PlayerItemMgr>.instance.TrollSpeed2 + this.speedIncrement;
                 break;
                 default:
@@ -99,7 +99,7 @@ namespace Garsara.Player.Motor
 
 			// Read on every press so a trolling motor swap takes effect on the next button.
 			this.acceleration = MonoSingleton<PlayerItemMgr>.instance.TrollAcceleration;
-			this.speed = new_speed;
+			this.speed = newSpeed;
         }
 
         private void Move()
@@ -107,15 +107,15 @@ namespace Garsara.Player.Motor
 			if(currentSpeed != this.targetSpeed)
 			{
 				// Accelerate
-				float acceleration = this.acceleration * Time.deltaTime;
+				float step = this.acceleration * Time.deltaTime;
 				
 				// Moving toward a lower target: step down and clamp so the speed never goes past
 				// it.
 				if(this.targetSpeed < currentSpeed)
 				{
-					acceleration *= -1f;
+					step *= -1f;
 
-					currentSpeed += acceleration;
+					currentSpeed += step;
 
 					// For example, at 0.5 with a target of 0 and a step of 0.6, the speed would
 					// reach -0.1, so it is clamped to 0.
@@ -126,7 +126,7 @@ namespace Garsara.Player.Motor
 				}
 				else
 				{
-					currentSpeed += acceleration;
+					currentSpeed += step;
 					
 					if(currentSpeed > this.targetSpeed)
 					{
