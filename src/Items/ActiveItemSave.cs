@@ -9,7 +9,7 @@ namespace Garsara.Items
     public class ActiveItemSave
     {
         /// <summary>
-        /// Items are stored by name string; the dropdowns match items by their asset name.
+        /// Items are stored by uid; the dropdowns match items by their asset name.
         /// </summary>
         public string activeRod;
         public string activeReel;

@@ -10,7 +10,7 @@ namespace Garsara.Items
         [Header("Basic Information")]
         public ItemType itemType;
         /// <summary>
-        /// Not referenced by the code shown; lookups use the asset name.
+        /// Stored in the purchase and loadout saves; the dropdowns look items up by asset name.
         /// </summary>
         public string uid;
 

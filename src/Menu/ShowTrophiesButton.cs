@@ -7,7 +7,7 @@ namespace Garsara.Menu
 	public class ShowTrophiesButton : MonoBehaviour
 	{
 		/// <summary>
-		/// Not referenced by the code shown.
+		/// Not referenced anywhere.
 		/// </summary>
 		static GameServiceViewClosed gf;
 

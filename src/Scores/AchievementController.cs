@@ -104,7 +104,7 @@ namespace Garsara.Scores
             });
         }
         /// <summary>
-        /// Not called anywhere in this file.
+        /// Not called anywhere.
         /// </summary>
         static void AnnounceComplete(Achievement achievement) {
             GlobalCommon.AlertBox("New Achievement Completed!", string.Format ("Congratulations, you have added the '{0}' trophy to your list", achievement.GlobalIdentifier)); 
