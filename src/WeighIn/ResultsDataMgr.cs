@@ -398,15 +398,7 @@ namespace Garsara.WeighIn
 				}
 				if (results[i].player)
 				{
-					Debug.Log(string.Concat(new object[]
-					{
-						"Max: ",
-						maxBigFish,
-						" BF: ",
-						results[i].bigFish,
-						" Pay: ",
-						bigFishPayout
-					}));
+					Debug.Log("Max: " + maxBigFish + " BF: " + results[i].bigFish + " Pay: " + bigFishPayout);
 				}
 				// Every entry tied for the largest fish gets the full big-fish payout.
 				if (results[i].bigFish == maxBigFish)
@@ -548,21 +540,8 @@ namespace Garsara.WeighIn
 		{
 			foreach (TournamentResult result in this.resultsData.results)
 			{
-				Debug.Log(string.Concat(new object[]
-				{
-					"<b>Name:</b> ",
-					result.name,
-					" <b>Count:</b> ",
-					result.fishCount,
-					" <b>Total:</b> ",
-					result.total,
-					" <b>BF:</b> ",
-					result.bigFish,
-					" <b>Payout:</b> ",
-					result.Payout.ToString("$0"),
-					" <b>Player:</b> ",
-					result.player.ToString()
-				}));
+				Debug.Log("<b>Name:</b> " + result.name + " <b>Count:</b> " + result.fishCount + " <b>Total:</b> " + result.total
+					+ " <b>BF:</b> " + result.bigFish + " <b>Payout:</b> " + result.Payout.ToString("$0") + " <b>Player:</b> " + result.player);
 			}
 		}
 
