@@ -257,14 +257,8 @@ namespace Garsara.WeighIn
 		private void NewNpcNames()
 		{
 			int fixedNamesUsed = 0;
-			string[] firsts = this.firstNames.Split(new char[]
-			{
-				','
-			});
-			string[] lasts = this.lastNames.Split(new char[]
-			{
-				','
-			});
+			string[] firsts = this.firstNames.Split(',');
+			string[] lasts = this.lastNames.Split(',');
 			// Adds resultsCount-1 entries. The first two always get fixed names, and random
 			// pairings can repeat.
 			for (int i = 1; i < this.resultsCount; i++)
